@@ -589,7 +589,7 @@ namespace LdrawToDxfConvertor
                         
                         case "1" :
                         	// ie a line 950.ldr :  1 7 4535.085 3454 3678 0.765 0.90 5.01 0 0 0 0 0 1 363.dat
-                            if (words.Length < 14)
+                            if (words.Length < 15)
                             {
                                 FS.Close();
                                 return 1;
