@@ -46,7 +46,6 @@ namespace LdrDat2Dxf.Tests
             Write("model/sub.ldr", "3 16 0 0 0 1 0 0 0 1 0");
             MainForm form = Open(Library, Model, Dxf);
             form.noStudsCheckBox.Checked = true;
-            form.stepGroupCheckBox.Checked = false;
             form.lineGroupCheckBox.Checked = true;
             Convert(form);
             Assert.Equal("The DXF file was written.", form.statusLabel.Text);
