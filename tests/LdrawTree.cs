@@ -26,7 +26,6 @@ namespace LdrDat2Dxf.Tests
                 "1 16 0 0 0 1 0 0 0 1 0 0 0 1 tri.dat");
             foreach (string stud in new[] { "STUD.DAT", "stud2.dat", "stud3.dat" })
                 Write("ldraw/P/" + stud, "4 16 0 0 0 1 0 0 1 1 0 0 1 0");
-            Directory.CreateDirectory(Path.Combine(Root, "model"));
         }
 
         public void Write(string name, params string[] lines)
