@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using LdrawToDxfConvertor;
 using Xunit;
@@ -20,6 +21,29 @@ namespace LdrDat2Dxf.Tests
             Assert.Equal(0, Convert(new[] { "1 4 10 0 0 0 -1 0 1 0 0 0 0 1 brick.dat" }));
             Assert.Equal(new[] { "1 1 10,2,0 10,3,0 9,2,0", "1 1 10,0,0 9,0,0 10,1,0" }, Faces());
             Assert.True(EndsWithTail());
+        }
+
+        [Fact]
+        public void Decimal_points_are_read_and_written_as_points_under_a_comma_culture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(0, Convert(new[] { "1 4 0.5 0 0 1 0 0 0 1 0 0 0 1 brick.dat" }));
+                Assert.Contains("2.50000", File.ReadAllLines(Dxf));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void A_colour_with_no_dxf_mapping_such_as_a_direct_colour_is_written_as_0()
+        {
+            Assert.Equal(0, Convert(new[] { "3 50266112 0 0 0 1 0 0 0 1 0" }));
+            Assert.Equal(new[] { "1 0 0,0,0 1,0,0 0,1,0" }, Faces());
         }
 
         [Theory]

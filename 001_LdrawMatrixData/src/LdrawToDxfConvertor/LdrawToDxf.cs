@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using LdrawMatrixData;
 using Point3DData;
@@ -78,8 +79,8 @@ namespace LdrawToDxfConvertor
         private bool tube;
         private bool skiperror;
         /// <summary>
-        /// Maps colour numbers 0..510 to DXF colour indices. A face colour outside that range
-        /// indexes past the array.
+        /// Maps colour numbers 0..510 to DXF colour indices. A face colour outside that range, such
+        /// as a direct colour, is written as 0.
         /// </summary>
         private int[] dxfColors;
 		
@@ -189,27 +190,27 @@ namespace LdrawToDxfConvertor
             writefile.WriteLine("62");
             // Group 62 is the colour index. A colour of 16 or 24 that reaches here unresolved maps
             // to 0 through dxfColors[16].
-            writefile.WriteLine(dxfColors[color].ToString());
+            writefile.WriteLine((color >= 0 && color < dxfColors.Length ? dxfColors[color] : 0).ToString());
             writefile.WriteLine("10");
-            writefile.WriteLine(r1.x.ToString("0.00000"));
+            writefile.WriteLine(r1.x.ToString("0.00000", CultureInfo.InvariantCulture));
             // The ldraw y value is written under code 30 (the DXF z) and z under 20, which swaps
             // those two axes in the output.
             writefile.WriteLine("30");
-            writefile.WriteLine((r1.y).ToString("0.00000"));
+            writefile.WriteLine((r1.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("20");
-            writefile.WriteLine((r1.z).ToString("0.00000"));
+            writefile.WriteLine((r1.z).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("11");
-            writefile.WriteLine(r2.x.ToString("0.00000"));
+            writefile.WriteLine(r2.x.ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("31");
-            writefile.WriteLine((r2.y).ToString("0.00000"));
+            writefile.WriteLine((r2.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("21");
-            writefile.WriteLine((r2.z).ToString("0.00000"));
+            writefile.WriteLine((r2.z).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("12");
-            writefile.WriteLine(r3.x.ToString("0.00000"));
+            writefile.WriteLine(r3.x.ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("32");
-            writefile.WriteLine((r3.y).ToString("0.00000"));
+            writefile.WriteLine((r3.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("22");
-            writefile.WriteLine((r3.z).ToString("0.00000")); 
+            writefile.WriteLine((r3.z).ToString("0.00000", CultureInfo.InvariantCulture)); 
         }
 
 
@@ -224,31 +225,31 @@ namespace LdrawToDxfConvertor
             writefile.WriteLine("3DFACE");
             writedxfgroup(writefile);
             writefile.WriteLine("62");
-            writefile.WriteLine(dxfColors[color].ToString());
+            writefile.WriteLine((color >= 0 && color < dxfColors.Length ? dxfColors[color] : 0).ToString());
             writefile.WriteLine("10");
-            writefile.WriteLine(r1.x.ToString("0.00000"));
+            writefile.WriteLine(r1.x.ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("30");
-            writefile.WriteLine((r1.y).ToString("0.00000"));
+            writefile.WriteLine((r1.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("20");
-            writefile.WriteLine((r1.z).ToString("0.00000"));
+            writefile.WriteLine((r1.z).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("11");
-            writefile.WriteLine(r2.x.ToString("0.00000"));
+            writefile.WriteLine(r2.x.ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("31");
-            writefile.WriteLine((r2.y).ToString("0.00000"));
+            writefile.WriteLine((r2.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("21");
-            writefile.WriteLine((r2.z).ToString("0.00000"));
+            writefile.WriteLine((r2.z).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("12");
-            writefile.WriteLine(r3.x.ToString("0.00000"));
+            writefile.WriteLine(r3.x.ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("32");
-            writefile.WriteLine((r3.y).ToString("0.00000"));
+            writefile.WriteLine((r3.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("22");
-            writefile.WriteLine((r3.z).ToString("0.00000"));
+            writefile.WriteLine((r3.z).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("13");
-            writefile.WriteLine(r4.x.ToString("0.00000"));
+            writefile.WriteLine(r4.x.ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("33");
-            writefile.WriteLine((r4.y).ToString("0.00000"));
+            writefile.WriteLine((r4.y).ToString("0.00000", CultureInfo.InvariantCulture));
             writefile.WriteLine("23");
-            writefile.WriteLine((r4.z).ToString("0.00000"));
+            writefile.WriteLine((r4.z).ToString("0.00000", CultureInfo.InvariantCulture));
         }
         
         
@@ -272,18 +273,18 @@ namespace LdrawToDxfConvertor
             
             // obtain matrix modifications.
             color = int.Parse(data[1]);
-            x = double.Parse(data[2]);
-            y = double.Parse(data[3]);
-            z = double.Parse(data[4]);
-            a = double.Parse(data[5]);
-            b = double.Parse(data[6]);
-            c = double.Parse(data[7]);
-            d = double.Parse(data[8]);
-            e = double.Parse(data[9]);
-            f = double.Parse(data[10]);
-            g = double.Parse(data[11]);
-            h = double.Parse(data[12]);
-            i = double.Parse(data[13]);
+            x = double.Parse(data[2], CultureInfo.InvariantCulture);
+            y = double.Parse(data[3], CultureInfo.InvariantCulture);
+            z = double.Parse(data[4], CultureInfo.InvariantCulture);
+            a = double.Parse(data[5], CultureInfo.InvariantCulture);
+            b = double.Parse(data[6], CultureInfo.InvariantCulture);
+            c = double.Parse(data[7], CultureInfo.InvariantCulture);
+            d = double.Parse(data[8], CultureInfo.InvariantCulture);
+            e = double.Parse(data[9], CultureInfo.InvariantCulture);
+            f = double.Parse(data[10], CultureInfo.InvariantCulture);
+            g = double.Parse(data[11], CultureInfo.InvariantCulture);
+            h = double.Parse(data[12], CultureInfo.InvariantCulture);
+            i = double.Parse(data[13], CultureInfo.InvariantCulture);
             
             // Transform the current color if it is complementary.
             if ( color == 16 || color == 24 )
@@ -332,15 +333,15 @@ namespace LdrawToDxfConvertor
             r3 = new Point3D();
             
             color = int.Parse(data[1]);
-            r1.x = double.Parse(data[2]);
-            r1.y = double.Parse(data[3]);
-            r1.z = double.Parse(data[4]);
-            r2.x = double.Parse(data[5]);
-            r2.y = double.Parse(data[6]);
-            r2.z = double.Parse(data[7]);
-            r3.x = double.Parse(data[8]);
-            r3.y = double.Parse(data[9]);
-            r3.z = double.Parse(data[10]);
+            r1.x = double.Parse(data[2], CultureInfo.InvariantCulture);
+            r1.y = double.Parse(data[3], CultureInfo.InvariantCulture);
+            r1.z = double.Parse(data[4], CultureInfo.InvariantCulture);
+            r2.x = double.Parse(data[5], CultureInfo.InvariantCulture);
+            r2.y = double.Parse(data[6], CultureInfo.InvariantCulture);
+            r2.z = double.Parse(data[7], CultureInfo.InvariantCulture);
+            r3.x = double.Parse(data[8], CultureInfo.InvariantCulture);
+            r3.y = double.Parse(data[9], CultureInfo.InvariantCulture);
+            r3.z = double.Parse(data[10], CultureInfo.InvariantCulture);
             
             // Transfrom the point by using current transf. matrix            
             mat.transformPoint(r1);
@@ -375,18 +376,18 @@ namespace LdrawToDxfConvertor
             r4 = new Point3D();
             
             color = int.Parse(data[1]);
-            r1.x = double.Parse(data[2]);
-            r1.y = double.Parse(data[3]);
-            r1.z = double.Parse(data[4]);
-            r2.x = double.Parse(data[5]);
-            r2.y = double.Parse(data[6]);
-            r2.z = double.Parse(data[7]);
-            r3.x = double.Parse(data[8]);
-            r3.y = double.Parse(data[9]);
-            r3.z = double.Parse(data[10]);
-            r4.x = double.Parse(data[11]);
-            r4.y = double.Parse(data[12]);
-            r4.z = double.Parse(data[13]);
+            r1.x = double.Parse(data[2], CultureInfo.InvariantCulture);
+            r1.y = double.Parse(data[3], CultureInfo.InvariantCulture);
+            r1.z = double.Parse(data[4], CultureInfo.InvariantCulture);
+            r2.x = double.Parse(data[5], CultureInfo.InvariantCulture);
+            r2.y = double.Parse(data[6], CultureInfo.InvariantCulture);
+            r2.z = double.Parse(data[7], CultureInfo.InvariantCulture);
+            r3.x = double.Parse(data[8], CultureInfo.InvariantCulture);
+            r3.y = double.Parse(data[9], CultureInfo.InvariantCulture);
+            r3.z = double.Parse(data[10], CultureInfo.InvariantCulture);
+            r4.x = double.Parse(data[11], CultureInfo.InvariantCulture);
+            r4.y = double.Parse(data[12], CultureInfo.InvariantCulture);
+            r4.z = double.Parse(data[13], CultureInfo.InvariantCulture);
 
             // Transfrom the point by using current transf. matrix
             mat.transformPoint(r1);
@@ -600,8 +601,11 @@ namespace LdrawToDxfConvertor
                             	linecount++;
                             
                             int result = type1(words, WF, inverted);
-                            // On an early return this reader is left open.
-                            if ( result != 0 ) return result; // if somethink went wrong ie error1/error 2 etc stop process
+                            if ( result != 0 ) // if somethink went wrong ie error1/error 2 etc stop process
+                            {
+                                FS.Close();
+                                return result;
+                            }
                             if (changeWinding)
                             {
                                 inverted = !(inverted);
@@ -748,15 +752,19 @@ namespace LdrawToDxfConvertor
             // The root frame is the identity with colour 0, so top-level faces keep their file
             // coordinates and colour 16 resolves to 0.
             matrices.Push (new LdrawMatrix(0,0,0,0,1,0,0,0,1,0,0,0,1));
-            result = processFile(inp, WF, false, true);   // true is for notifying that this is the "Header/main" ldr file
-            // The tail is written even after an error or a stop, so the DXF file stays closed and
-            // well formed.
-            writedxftail(WF);
-            WF.Close();
-            
-            
-            stopConvert = ProcessStatus.NOTSTARTED; // reset
-            matrices.Clear(); // reset matrix holder stack
+            try
+            {
+                result = processFile(inp, WF, false, true);   // true is for notifying that this is the "Header/main" ldr file
+            }
+            finally
+            {
+                // The tail is written even after an error, an exception or a stop, so the DXF file
+                // stays closed and well formed.
+                writedxftail(WF);
+                WF.Close();
+                stopConvert = ProcessStatus.NOTSTARTED; // reset
+                matrices.Clear(); // reset matrix holder stack
+            }
             return result;
         }
         
