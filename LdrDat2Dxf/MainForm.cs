@@ -96,17 +96,29 @@ namespace LdrDat2Dxf
             statusLabel.Text = "Converting...";
             Thread worker = new Thread(() =>
             {
-                int result = converter.Start(sourceDir, model, dxf, lineGroup, stepGroup,
-                    noStuds, noHollows, noBottom, fileErrors);
-                BeginInvoke((MethodInvoker)(() => conversionDone(result)));
+                int result = 1;
+                string error = null;
+                try
+                {
+                    result = converter.Start(sourceDir, model, dxf, lineGroup, stepGroup,
+                        noStuds, noHollows, noBottom, fileErrors);
+                }
+                catch (Exception ex)
+                {
+                    // An unwritable DXF path or a number that does not parse throws.
+                    error = ex.Message;
+                }
+                BeginInvoke((MethodInvoker)(() => conversionDone(result, error)));
             });
             worker.IsBackground = true;
             worker.Start();
         }
 
-        private void conversionDone(int result)
+        private void conversionDone(int result, string error)
         {
-            if (result == 0)
+            if (error != null)
+                statusLabel.Text = "The conversion failed: " + error;
+            else if (result == 0)
                 statusLabel.Text = "The DXF file was written.";
             else if (result == 100)
                 statusLabel.Text = "The conversion was stopped.";

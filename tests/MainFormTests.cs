@@ -55,10 +55,14 @@ namespace LdrDat2Dxf.Tests
         }
 
         [Fact]
-        public void An_empty_field_or_a_short_line_shows_the_failure()
+        public void An_empty_field_a_short_line_or_an_unwritable_dxf_shows_the_failure()
         {
             Write("model/model.ldr", "1 4 0 0 0 1 0 0 0 1 0 0 0 1");
             MainForm form = Open(Library, Model, "");
+            Convert(form);
+            Assert.StartsWith("The conversion failed", form.statusLabel.Text);
+            form.dxfTextBox.Text = Path.Combine(Root, "none", "out.dxf");
+            form.statusLabel.Text = "";
             Convert(form);
             Assert.StartsWith("The conversion failed", form.statusLabel.Text);
             form.dxfTextBox.Text = Dxf;
