@@ -511,7 +511,6 @@ namespace LdrawToDxfConvertor
         private int processFile(string file, StreamWriter WF, bool inverted, bool root=false)
         {
             StreamReader FS = null;
-            LdrawMatrix mat = null;
             string Line = null;
             string[] words = null;
             string[] SplitMe;
@@ -525,10 +524,7 @@ namespace LdrawToDxfConvertor
             // the inversion once that line has been handled.
             bool changeWinding = false;
 
-            mat = (LdrawMatrix) matrices.Peek();
-			
-            // This check comes before the Peek result is used and before the reader is opened, so
-            // a missing sub-file leaves the stack untouched here.
+            // This check comes before the reader is opened.
             if (!File.Exists(file))
             {
                 if (skiperror) return 0;
